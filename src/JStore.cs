@@ -30,6 +30,7 @@ public class JStore : MonoBehaviour
 		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		GoogleIAB.queryInventory (new string[] { "com.daldalor.carracingstunts3d.noads", "com.daldalor.carracingstunts3d.patronpack", "com.daldalor.carracingstunts3d.blazepack", "com.daldalor.carracingstunts3d.fireracepack", "com.daldalor.carracingstunts3d.superbombpack", "com.daldalor.carracingstunts3d.nuclearpack" });
 		
 		onTimeclick=false;
 

@@ -100,6 +100,22 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void inventoryRestoresOwnedProductsAtStart () {
+		var store = newStore ();
+		wait (2);
+		Assert.Equal ("", PlayerPrefs.GetString (gameConfigs.NoAdsDone));
+		Assert.True (store.btn1.gameObject.activeSelf);
+		GoogleIAB.paid = true;
+		tap (50, 50);
+		wait (2);
+		Engine.Reset ();
+		store = newStore ();
+		wait (2);
+		Assert.Equal ("true", PlayerPrefs.GetString (gameConfigs.NoAdsDone));
+		Assert.False (store.btn1.gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void loadingFillsScreenAndLoadsOnlyBuiltLevels () {
 		Application.levels.Add ("Level1");
 		Screen.width = 1920;
