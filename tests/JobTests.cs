@@ -11,7 +11,6 @@ public class JobTests {
 		GoogleIAB.paid = false;
 		GoogleIAB.owned.Clear ();
 		GoogleIABManager.purchaseSucceededEvent = null;
-		GoogleIABManager.purchaseFailedEvent = null;
 		GoogleIABManager.queryInventorySucceededEvent = null;
 		AdNetwork.pages.Clear ();
 	}
