@@ -26,23 +26,22 @@ public class MenuManager2 : MonoBehaviour {
 			transform.position = Vector3.Lerp(transform.position, cam1.transform.position, Time.deltaTime);
 			transform.rotation = Quaternion.Lerp(transform.rotation, cam1.transform.rotation, Time.deltaTime);
 		
-			// Invoke runs every frame here, so many timers queue up and fire after the five-second
-			// delay.
-			Invoke("Cam2", 5.0f);
+			// Update runs every frame, so a switch is queued only while none is pending.
+			if (!IsInvoking("Cam2")) Invoke("Cam2", 5.0f);
 		}
 		
 		if(cam2True){
 			// Drift is per frame rather than per second, so its speed follows the frame rate.
 			transform.position += new Vector3(0.01f, 0.0f, 0.0f);
 			
-			Invoke("Cam3", 10.0f);
+			if (!IsInvoking("Cam3")) Invoke("Cam3", 10.0f);
 		}
 		
 		if(cam3True){
 			transform.position = Vector3.Lerp(transform.position, cam1.transform.position, Time.deltaTime * 0.1f);
 			transform.rotation = Quaternion.Lerp(transform.rotation, cam1.transform.rotation, Time.deltaTime * 0.1f);
 		
-			Invoke("Cam4", 10.0f);
+			if (!IsInvoking("Cam4")) Invoke("Cam4", 10.0f);
 		}
 	}
 	

@@ -43,9 +43,14 @@ namespace UnityEngine {
 			GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (this, null);
 		}
 
+		List<string> invoking = new List<string> ();
+
 		public void Invoke (string methodName, float time) {
-			Engine.Later (time, () => send (methodName));
+			invoking.Add (methodName);
+			Engine.Later (time, () => { invoking.Remove (methodName); send (methodName); });
 		}
+
+		public bool IsInvoking (string methodName) { return invoking.Contains (methodName); }
 	}
 
 	public class GUITexture : Component {
