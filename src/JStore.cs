@@ -69,7 +69,7 @@ public class JStore : MonoBehaviour
 	}
 	
 	
-	void purchaseFailedEvent(string error, int ttt)
+	void purchaseFailedEvent(string error, int response)
 	{
 		onTimeclick=false;
 	}
