@@ -22,10 +22,10 @@ public class Loading : MonoBehaviour {
         }
     }
     
-private void GuiTextureSizer (GUITexture guitextureName, float textureWidth, float textureHeight) {
+private void GuiTextureSizer (GUITexture guiTexture, float textureWidth, float textureHeight) {
 
 	// Scales each side by screen size over the 1280x800 build page, so a full-size texture fills
 	// any display.
-	guitextureName.pixelInset = new Rect(0 ,0,(((Screen.width) * (textureWidth/buildTexPageWidth))),(((Screen.height) * (textureHeight/buildTexPageHeight))));
+	guiTexture.pixelInset = new Rect(0 ,0,(((Screen.width) * (textureWidth/buildTexPageWidth))),(((Screen.height) * (textureHeight/buildTexPageHeight))));
 }
 }
