@@ -11,7 +11,7 @@ public class Loading : MonoBehaviour {
 	private float buildTexPageWidth = 1280.0f;
    	private float buildTexPageHeight = 800.0f;
 	   private void Start () {
-		  GuiTextureSizer(loading, 1280.0f, 800.0f);
+		  GuiTextureSizer(loading, buildTexPageWidth, buildTexPageHeight);
 	}
 	
 	// Update is called once per frame
