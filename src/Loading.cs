@@ -26,6 +26,6 @@ private void GuiTextureSizer (GUITexture guiTexture, float textureWidth, float t
 
 	// Scales each side by screen size over the 1280x800 build page, so a full-size texture fills
 	// any display.
-	guiTexture.pixelInset = new Rect(0 ,0,(((Screen.width) * (textureWidth/buildTexPageWidth))),(((Screen.height) * (textureHeight/buildTexPageHeight))));
+	guiTexture.pixelInset = new Rect(0 ,0,Screen.width * (textureWidth/buildTexPageWidth),Screen.height * (textureHeight/buildTexPageHeight));
 }
 }
